@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in holds one scene for the process.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Launches the game through the host, as a player starts it, with the prefs a test sets.</summary>
+static class Game
+{
+	static readonly string prefs = Path.Combine(Path.GetTempPath(), "dice-merge-tests", "PlayerPrefs.txt");
+	public static StringWriter Output;
+
+	[ModuleInitializer]
+	internal static void Init()
+	{
+		Directory.CreateDirectory(Path.GetDirectoryName(prefs));
+		Environment.SetEnvironmentVariable("PLAYERPREFS", prefs);
+	}
+
+	/// <summary>A launch after the earlier launches that the given prefs stand for.</summary>
+	public static string Launch(Action setPrefs = null)
+	{
+		Host.Quit();
+		File.Delete(prefs);
+		setPrefs?.Invoke();
+		PlayerPrefs.Save();
+		return Relaunch(false);
+	}
+
+	/// <summary>Starts the game again with the prefs as they stand; quits the running one first.</summary>
+	public static string Relaunch(bool quit = true)
+	{
+		if (quit)
+			Host.Quit();
+		Output = new StringWriter();
+		Console.SetOut(Output);
+		return Host.Start();
+	}
+}
