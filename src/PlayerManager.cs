@@ -38,6 +38,7 @@ public class PlayerManager {
 				Core.Instance.SM.Switch (States.MAIN_MENU);
 			} else {
 				UnityEngine.Debug.Log ("show ");
+				_lastOpenTime = DateTime.UtcNow;
 				ShowDRB (1);
 			}
 			

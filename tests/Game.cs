@@ -11,7 +11,15 @@ using Xunit;
 static class Game
 {
 	static readonly string prefs = Path.Combine(Path.GetTempPath(), "dice-merge-tests", "PlayerPrefs.txt");
-	public static StringWriter Output;
+	static StringWriter output;
+
+	/// <summary>What the game printed since the last call (sounds, opened addresses, ads, logs).</summary>
+	public static string Said()
+	{
+		string said = output.ToString();
+		output.GetStringBuilder().Clear();
+		return said;
+	}
 
 	[ModuleInitializer]
 	internal static void Init()
@@ -19,6 +27,9 @@ static class Game
 		Directory.CreateDirectory(Path.GetDirectoryName(prefs));
 		Environment.SetEnvironmentVariable("PLAYERPREFS", prefs);
 	}
+
+	/// <summary>The launch date PlayerManager would have stored that many days ago.</summary>
+	public static string DaysAgo(int days) { return DateTime.UtcNow.AddDays(-days).ToString(); }
 
 	/// <summary>A launch after the earlier launches that the given prefs stand for.</summary>
 	public static string Launch(Action setPrefs = null)
@@ -35,8 +46,8 @@ static class Game
 	{
 		if (quit)
 			Host.Quit();
-		Output = new StringWriter();
-		Console.SetOut(Output);
+		output = new StringWriter();
+		Console.SetOut(output);
 		return Host.Start();
 	}
 }

@@ -14,4 +14,79 @@ public class LaunchTests
 		Assert.Contains("Day 7/Gift(Clone)/Text: Day 7", screen);
 		Assert.DoesNotContain("Day 1/", screen);
 	}
+
+	[Fact]
+	public void RelaunchTheSameDayOpensTheMenu()
+	{
+		Game.Launch();
+		string screen = Game.Relaunch();
+
+		Assert.Contains("== MainMenu ==", screen);
+		Assert.DoesNotContain("== DailyBonus ==", screen);
+	}
+
+	[Fact]
+	public void LaunchTheNextDayShowsTheNextDayWithCollectedCoinsBeforeIt()
+	{
+		string screen = Game.Launch(() => {
+			PlayerPrefs.SetString("ToDayDate", Game.DaysAgo(1));
+			PlayerPrefs.SetInt("CurentDayBonus", 3);
+		});
+
+		Assert.Equal(4, Core.Instance.PM.currentDayBonus);
+		Assert.Contains("Day 3/LastCoin(Clone)/Text: Day 3", screen);
+		Assert.DoesNotContain("Day 4/", screen);
+		Assert.Contains("Day 5/Gift(Clone)/Text: Day 5", screen);
+	}
+
+	[Fact]
+	public void TheDayAfterDaySevenIsDayOne()
+	{
+		Game.Launch(() => {
+			PlayerPrefs.SetString("ToDayDate", Game.DaysAgo(1));
+			PlayerPrefs.SetInt("CurentDayBonus", 7);
+		});
+
+		Assert.Equal(1, Core.Instance.PM.currentDayBonus);
+	}
+
+	[Fact]
+	public void AfterTwoDaysAwayDayOneShowsOnceAndTodayIsKept()
+	{
+		string screen = Game.Launch(() => {
+			PlayerPrefs.SetString("ToDayDate", Game.DaysAgo(3));
+			PlayerPrefs.SetInt("CurentDayBonus", 5);
+		});
+		Assert.Contains("== DailyBonus ==", screen);
+		Assert.Equal(1, Core.Instance.PM.currentDayBonus);
+
+		Assert.Contains("== MainMenu ==", Game.Relaunch());
+	}
+
+	[Fact]
+	public void CollectAddsFiftyTimesTheDayAndOpensTheMenu()
+	{
+		Game.Launch(() => {
+			PlayerPrefs.SetString("ToDayDate", Game.DaysAgo(1));
+			PlayerPrefs.SetInt("CurentDayBonus", 2);
+			PlayerPrefs.SetInt("Coins", 100);
+		});
+		string screen = Host.Click("Collect");
+
+		Assert.Contains("== MainMenu ==", screen);
+		Assert.DoesNotContain("== DailyBonus ==", screen);
+		Game.Relaunch();
+		Assert.Equal(250, Core.Instance.PM.coins);
+	}
+
+	[Fact]
+	public void BonusAddsThreeHundredTimesTheDayAndStartsARound()
+	{
+		Game.Launch();
+		string screen = Host.Click("Bonus");
+
+		Assert.Contains("== PlayScreen ==", screen);
+		Assert.Contains("Coins: 320", screen);
+		Assert.Equal(320, PlayerPrefs.GetInt("Coins"));
+	}
 }
