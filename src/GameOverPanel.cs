@@ -49,10 +49,10 @@ public class GameOverPanel : StateUI,IUIWindow {
 
 	IEnumerator GetScore(int score) {
 		int s = 0;
-		// Counts up in steps of 9 and can overshoot: a score of 10 shows 18.
-		while (score > 0) {
-			score -= 9;
-			s += 9;
+		// Counts up in steps of 9 and ends on the score: a score of 10 shows 9, then 10.
+		scorePoints.text = s.ToString();
+		while (s < score) {
+			s = Mathf.Min(s + 9, score);
 			scorePoints.text = s.ToString();
 			yield return null;
 		}

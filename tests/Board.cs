@@ -53,5 +53,17 @@ static class Board
 		return Host.Drop(x, y);
 	}
 
+	/// <summary>Fills every cell but 5,5 with dice that no two alike touch, then drops a 1 there.</summary>
+	public static string FillTheBoard()
+	{
+		foreach (Cell cell in Field.cells)
+			cell.DestroyItem();
+		Host.Wait(0);
+		foreach (Cell cell in Field.cells.Where(c => c.posX + c.posY < 10))
+			Put(cell.posX, cell.posY, (cell.posX + 2 * cell.posY) % 5 + 1);
+		Deal(1);
+		return Host.Drop(5, 5);
+	}
+
 	public static string Row(int y) { return string.Join(" ", Enumerable.Range(0, 6).Select(x => Cell(x, y).cost == 0 ? "." : Cell(x, y).cost.ToString())); }
 }
