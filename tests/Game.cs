@@ -10,7 +10,11 @@ using Xunit;
 /// <summary>Launches the game through the host, as a player starts it, with the prefs a test sets.</summary>
 static class Game
 {
-	static readonly string prefs = Path.Combine(Path.GetTempPath(), "dice-merge-tests", "PlayerPrefs.txt");
+	static readonly string folder = Path.Combine(Path.GetTempPath(), "dice-merge-tests");
+	static readonly string prefs = Path.Combine(folder, "PlayerPrefs.txt");
+
+	/// <summary>The folder that the content server replacement serves, a copy of its content/.</summary>
+	public static readonly string Content = Path.Combine(folder, "content");
 	static StringWriter output;
 
 	/// <summary>What the game printed since the last call (sounds, opened addresses, ads, logs).</summary>
@@ -24,8 +28,12 @@ static class Game
 	[ModuleInitializer]
 	internal static void Init()
 	{
-		Directory.CreateDirectory(Path.GetDirectoryName(prefs));
+		Directory.CreateDirectory(Content);
+		foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "content")))
+			File.Copy(file, Path.Combine(Content, Path.GetFileName(file)), true);
 		Environment.SetEnvironmentVariable("PLAYERPREFS", prefs);
+		// HttpClient reads http_proxy once, before the first request.
+		Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + ContentServer.Start(0, Content));
 	}
 
 	/// <summary>The launch date PlayerManager would have stored that many days ago.</summary>

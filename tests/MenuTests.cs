@@ -4,7 +4,7 @@ using Xunit;
 public class MenuTests
 {
 	/// <summary>A launch on a day whose bonus was taken, so the menu opens.</summary>
-	static string Menu(int coins = 20, int ads = 0)
+	internal static string Menu(int coins = 20, int ads = 0)
 	{
 		return Game.Launch(() => {
 			PlayerPrefs.SetString("ToDayDate", Game.DaysAgo(0));
