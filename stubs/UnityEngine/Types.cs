@@ -251,7 +251,7 @@ namespace UnityEngine
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		readonly Task task;
 		public string error { get; private set; }
-		public byte[] bytes { get; private set; } = new byte[0];
+		byte[] bytes = new byte[0];
 
 		public WWW(string url) { task = Get(url); }
 
