@@ -79,7 +79,7 @@ public static partial class Host
 		for (int i = 0; i < dice.Count; i++) {
 			int cx = x + (i == 0 ? 0 : new[] { 1, 0, -1, 0 }[turn]);
 			int cy = y + (i == 0 ? 0 : new[] { 0, -1, 0, 1 }[turn]);
-			Cell cell = field.cells.Find(c => c.posX == cx && c.posY == cy);
+			Cell cell = CellAt(cx, cy);
 			if (cell != null) {
 				var collider = cell.GetComponent<Collider2D>();
 				dice[i].gameObject.SendMessage("OnTriggerStay2D", collider);
@@ -116,6 +116,8 @@ public static partial class Host
 		return Screen();
 	}
 
+	static Cell CellAt(int x, int y) { return field.cells.Find(c => c.posX == x && c.posY == y); }
+
 	static bool Shown(GameObject panel)
 	{
 		return panel.activeInHierarchy && panel.GetComponent<CanvasGroup>().alpha > 0;
@@ -147,7 +149,7 @@ public static partial class Host
 			screen.AppendLine("buttons: " + string.Join(", ", clickable));
 			if (panel == playScreen.gameObject) {
 				for (int y = 0; y < field.fieldHeight; y++) {
-					var row = Enumerable.Range(0, field.fieldWidth).Select(x => field.cells.Find(c => c.posX == x && c.posY == y));
+					var row = Enumerable.Range(0, field.fieldWidth).Select(x => CellAt(x, y));
 					screen.AppendLine(string.Join(" ", row.Select(c => c == null || c.cost == 0 ? "." : c.cost.ToString())));
 				}
 				int turn = (int)Math.Round(hand.transform.rotation.eulerAngles.z);
