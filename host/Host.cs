@@ -66,7 +66,7 @@ public static partial class Host
 	public static string Drop(int x, int y)
 	{
 		List<Item> dice = hand.handConteiner.ToList();
-		if (dice.Count == 0 || !Shown(playScreen.gameObject)) {
+		if (dice.Count == 0 || !Shown(playScreen.gameObject) || Covered(playScreen.transform)) {
 			Console.WriteLine("nothing to drag");
 			return Settle();
 		}
@@ -125,7 +125,7 @@ public static partial class Host
 
 	static bool Clickable(Button button)
 	{
-		if (!button.gameObject.activeInHierarchy || !button.enabled || !button.interactable)
+		if (!button.gameObject.activeInHierarchy || !button.enabled || !button.interactable || Covered(button.transform))
 			return false;
 		for (Transform t = button.transform; t != null; t = t.parent) {
 			var group = t.GetComponent<CanvasGroup>();
@@ -133,6 +133,14 @@ public static partial class Host
 				return false;
 		}
 		return true;
+	}
+
+	/// <summary>Under a shown, raycast-blocking panel later in the scene, or in the menu under the open remove-ads panel.</summary>
+	static bool Covered(Transform t)
+	{
+		int panel = panels.FindIndex(p => t.IsChildOf(p.transform));
+		return panels.Skip(panel + 1).Any(p => Shown(p) && p.GetComponent<CanvasGroup>().blocksRaycasts)
+			|| removeAds.activeInHierarchy && t.IsChildOf(removeAds.transform.parent) && !t.IsChildOf(removeAds.transform);
 	}
 
 	/// <summary>Each visible panel with its texts and clickable buttons; in a round, the board and the hand.</summary>

@@ -14,6 +14,7 @@ public static partial class Host
 	static FieldController field;
 	static Hand hand;
 	static GamePlayPanel playScreen;
+	static GameObject removeAds;
 
 	static void Build()
 	{
@@ -22,14 +23,8 @@ public static partial class Host
 
 		var sound = Add<SoundController>("Sound", null);
 		sound.source = sound.gameObject.AddComponent<AudioSource>();
-		sound.source_putin = sound.gameObject.AddComponent<AudioSource>();
 		sound.list_explosion_clips = new List<AudioClip> { Clip("explosion 1"), Clip("explosion 2") };
 		sound.figure_put_clip = Clip("figure put");
-		sound.cristal_sell_clip = Clip("cristal sell");
-		sound.gameover_clip = Clip("game over");
-		sound.menu_clip = Clip("menu");
-		sound.rotate_clip = Clip("rotate");
-		sound.gift_growup = Clip("gift grow up");
 		sound.gift_window_open = Clip("gift open");
 		sound.jingle = Clip("jingle");
 
@@ -39,11 +34,7 @@ public static partial class Host
 		url.accaunt_type = "google";
 
 		var background = Add<BackgroundUpdate>("Background", null);
-		background.Background = background.gameObject.AddComponent<Image>();
-		background.beckMenu = Blank("menu background");
-		background.beckGame = Blank("game background");
 		background.field = new GameObject("Board");
-		background.field.SetActive(false);
 
 		var tile = Prefab("Tile", typeof(Cell), typeof(Collider2D));
 		tile.tag = "Cell";
@@ -60,13 +51,12 @@ public static partial class Host
 		for (int cost = 1; cost <= 7; cost++) {
 			sprites.diceSpritesByCost.Add(new SpriteByCost { cost = cost, sprite = Blank("dice " + cost) });
 			sprites.numberSpritesByCost.Add(new SpriteByCost { cost = cost, sprite = Blank("number " + cost) });
-			var item = Prefab("Die " + cost, typeof(Image), typeof(Item), typeof(ActionController), typeof(Collider2D)).GetComponent<Item>();
+			var item = Prefab("Die " + cost, typeof(Image), typeof(Item), typeof(ActionController)).GetComponent<Item>();
 			item.cost = cost;
 			item.diceImage = item.GetComponent<Image>();
 			item.diceImage.sprite = sprites.diceSpritesByCost[cost - 1].sprite;
 			item.numberImage = Add<Image>("Number", item.transform);
 			item.numberImage.sprite = sprites.numberSpritesByCost[cost - 1].sprite;
-			item.act_controller = item.GetComponent<ActionController>();
 			items.Add(item.gameObject);
 		}
 		var slot = new GameObject("HandSlot").transform;
@@ -89,7 +79,7 @@ public static partial class Host
 		removeAds.button_Ok_Image = removeAds.button_Ok.GetComponent<Image>();
 		Click("Cancel", removeAds.transform, removeAds.Botton_Cancel);
 		removeAds.gameObject.SetActive(false);
-		menu.RemoveADS_Panel = removeAds.gameObject;
+		menu.RemoveADS_Panel = Host.removeAds = removeAds.gameObject;
 		var promo = Add<Menu_Panel>("Promo", menu.transform);
 		var banner = Click("Banner", promo.transform, () => promo.ClickToAds(0));
 		promo.banner_2 = banner.GetComponent<Image>();
@@ -99,7 +89,6 @@ public static partial class Host
 		playScreen.gift_effect = new GameObject("GiftEffect");
 		playScreen.gift_effect.transform.SetParent(playScreen.transform);
 		playScreen.gift_effect.SetActive(false);
-		playScreen.turnChipsBG = Add<Image>("TurnChips", playScreen.transform);
 		playScreen.gift = Add<Image>("GiftMeter", playScreen.transform);
 		playScreen.currentPoints = Label("Points", playScreen.transform);
 		playScreen.record = Label("Record", playScreen.transform);
@@ -126,7 +115,6 @@ public static partial class Host
 		Set(bonus, "_days", days);
 		Set(bonus, "_gift", Coin("Gift"));
 		Set(bonus, "_lastCoin", Coin("LastCoin"));
-		Set(bonus, "_todayCoin", Coin("TodayCoin"));
 		Click("Collect", bonus.transform, bonus.Collect);
 		var bonusButton = Add<BonusButton>("Bonus", bonus.transform);
 		Wire(bonusButton.gameObject.AddComponent<Button>(), bonusButton.Collect);
@@ -143,6 +131,8 @@ public static partial class Host
 		var gift = Panel<BonusPanel>("GiftPanel", true);
 		gift.coins = Label("Coins", gift.transform);
 		gift.gift_ok_btn = Click("OK", gift.transform, gift.OnOkClick).gameObject;
+
+		Add<LampAnim>("Lamp", null).end_pos_rotation = new Vector3(0, 5, 0);
 
 		var ads = Add<MyManagerDradetec>("Ads", null);
 		Add<C_PopUps>("PopUps", ads.transform);

@@ -95,6 +95,7 @@ public class GameState : IState
     void GetCoinsFromGift(int coin)
     {
         _pm.coins += coin;
+        PlayerPrefs.SetInt("Coins", _pm.coins);
         UpdateUI();
 
         gamePanel.gift.fillAmount = 0;

@@ -45,6 +45,7 @@ public class RemoveADSPanel : MonoBehaviour {
 		// coins sets the "Ads" key to 1.
 		if (Core.Instance.PM.coins >= 1000) {
 			Core.Instance.PM.coins -= 1000;
+			PlayerPrefs.SetInt ("Coins", Core.Instance.PM.coins);
 			PlayerPrefs.SetInt ("Ads", 1);
 			gameObject.SetActive (false);
 		}

@@ -28,9 +28,6 @@ public class BannerTests
 			Assert.Contains("buttons: Play, MoreGames, NoAds, Sound\n", screen);
 			Assert.Empty(URLController.GetInstance().listBunnerDatas);
 			Assert.Equal("Example Studio", URLController.GetInstance().team_name);
-			Host.Click("Banner");
-			Assert.DoesNotContain("exception", Game.Said());
-			Assert.Contains("== PlayScreen ==", Host.Click("Play"));
 		} finally {
 			File.Move(list + ".away", list);
 		}

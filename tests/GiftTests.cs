@@ -34,7 +34,7 @@ public class GiftTests
 
 		screen = Host.Click("OK");
 		Assert.DoesNotContain("GiftPanel", screen);
-		Assert.Equal(20 + coins, Core.Instance.PM.coins);
+		Assert.Equal(20 + coins, PlayerPrefs.GetInt("Coins"));
 		Assert.Contains("Coins: " + (20 + coins) + "\n", screen);
 		Assert.Equal(0, Board.Panel.gift.fillAmount);
 		Assert.False(Board.Panel.giftButton.interactable);

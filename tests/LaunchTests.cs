@@ -80,13 +80,23 @@ public class LaunchTests
 	}
 
 	[Fact]
-	public void BonusAddsThreeHundredTimesTheDayAndStartsARound()
+	public void BonusAddsThreeHundredTimesTheDayAndStartsARoundThatCanBePlayed()
 	{
-		Game.Launch();
+		Game.Launch(() => {
+			PlayerPrefs.SetString("ToDayDate", Game.DaysAgo(1));
+			PlayerPrefs.SetInt("CurentDayBonus", 2);
+			PlayerPrefs.SetInt("Coins", 100);
+		});
 		string screen = Host.Click("Bonus");
 
 		Assert.Contains("== PlayScreen ==", screen);
-		Assert.Contains("Coins: 320", screen);
-		Assert.Equal(320, PlayerPrefs.GetInt("Coins"));
+		Assert.Contains("Coins: 1000", screen);
+		Assert.Equal(1000, PlayerPrefs.GetInt("Coins"));
+
+		Item first = Board.Hand.handConteiner[0];
+		Host.Drop(0, 0);
+		Assert.Same(first, Board.Cell(0, 0).item);
+		Assert.DoesNotContain(first, Board.Hand.handConteiner);
+		Assert.NotEmpty(Board.Hand.handConteiner);
 	}
 }

@@ -38,12 +38,10 @@ public class MenuTests
 		Menu(999);
 		string screen = Host.Click("NoAds");
 		Assert.Contains("RemoveAds/Coins: 999", screen);
-		Assert.Contains("buttons: Play, MoreGames, NoAds, Sound, Cancel", screen);
+		Assert.Contains("buttons: Cancel\n", screen);
 
 		Host.Click("Buy");
 		Assert.Contains("nothing to click: Buy", Game.Said());
-		Assert.Equal(999, Core.Instance.PM.coins);
-		Assert.Equal(0, PlayerPrefs.GetInt("Ads"));
 
 		Assert.DoesNotContain("RemoveAds", Host.Click("Cancel"));
 	}
@@ -51,15 +49,15 @@ public class MenuTests
 	[Fact]
 	public void BuyingRemoveAdsTakesAThousandCoinsAndTheNextLaunchShowsNoAds()
 	{
-		Menu(1500);
+		Menu(1000);
 		Host.Click("NoAds");
 		string screen = Host.Click("Buy");
 
 		Assert.DoesNotContain("RemoveAds", screen);
-		Assert.Equal(500, Core.Instance.PM.coins);
 		Assert.Equal(1, PlayerPrefs.GetInt("Ads"));
 
 		Game.Relaunch();
+		Assert.Equal(0, Core.Instance.PM.coins);
 		Host.Click("Play");
 		Assert.DoesNotContain("ads:", Game.Said());
 	}

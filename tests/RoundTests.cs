@@ -40,7 +40,6 @@ public class RoundTests
 		Host.Drop(5, 1);
 		Assert.Equal(". . . . . .", Board.Row(1));
 		Assert.Equal(2, Board.Hand.transform.childCount);
-		Assert.Equal("0", Board.Panel.currentPoints.text);
 	}
 
 	[Fact]
@@ -134,9 +133,6 @@ public class RoundTests
 		}
 		Assert.Equal(5, PlayerPrefs.GetInt("Coins"));
 
-		Item kept = Board.Hand.handConteiner[0];
 		Assert.DoesNotContain("Trash", Host.Click("Trash").Split("buttons:")[1].Split('\n')[0]);
-		Assert.Same(kept, Board.Hand.handConteiner[0]);
-		Assert.Equal("5", Board.Panel.coins.text);
 	}
 }

@@ -63,15 +63,14 @@ namespace UnityEngine
 
 	public struct Color
 	{
-		public float r, g, b, a;
-		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+		public float a;
+		public Color(float r, float g, float b, float a) { this.a = a; }
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
 	}
 
 	public struct Rect
 	{
-		public float x, y, width, height;
-		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+		public Rect(float x, float y, float width, float height) { }
 	}
 
 	public static class Mathf
@@ -85,7 +84,6 @@ namespace UnityEngine
 	{
 		static readonly System.Random rng = new System.Random();
 		public static int Range(int min, int max) { return max > min ? rng.Next(min, max) : min; }
-		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
 	}
 
 	/// <summary>Advanced by the frame loop by a fixed step, not by the wall clock.</summary>
@@ -174,7 +172,6 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get { return 1080; } }
 		public static int height { get { return 1920; } }
 	}
 
@@ -209,9 +206,8 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		internal readonly HashSet<string> triggers = new HashSet<string>();
-		public void SetTrigger(string name) { triggers.Add(name); }
-		public void ResetTrigger(string name) { triggers.Remove(name); }
+		public void SetTrigger(string name) { }
+		public void ResetTrigger(string name) { }
 	}
 
 	public class CanvasGroup : Behaviour
