@@ -116,7 +116,13 @@ public static partial class Host
 		return Screen();
 	}
 
-	static Cell CellAt(int x, int y) { return field.cells.Find(c => c.posX == x && c.posY == y); }
+	public static Cell CellAt(int x, int y) { return field.cells.Find(c => c.posX == x && c.posY == y); }
+
+	/// <summary>Row Y of the board as the screen shows it: each die's value, "." for an empty cell.</summary>
+	public static string Row(int y)
+	{
+		return string.Join(" ", Enumerable.Range(0, field.fieldWidth).Select(x => CellAt(x, y)).Select(c => c == null || c.cost == 0 ? "." : c.cost.ToString()));
+	}
 
 	static bool Shown(GameObject panel)
 	{
@@ -156,10 +162,8 @@ public static partial class Host
 			});
 			screen.AppendLine("buttons: " + string.Join(", ", clickable));
 			if (panel == playScreen.gameObject) {
-				for (int y = 0; y < field.fieldHeight; y++) {
-					var row = Enumerable.Range(0, field.fieldWidth).Select(x => CellAt(x, y));
-					screen.AppendLine(string.Join(" ", row.Select(c => c == null || c.cost == 0 ? "." : c.cost.ToString())));
-				}
+				for (int y = 0; y < field.fieldHeight; y++)
+					screen.AppendLine(Row(y));
 				int turn = (int)Math.Round(hand.transform.rotation.eulerAngles.z);
 				screen.AppendLine("hand: " + string.Join(" ", hand.handConteiner.Select(i => i.cost)) + (turn == 0 ? "" : ", turned " + turn));
 			}

@@ -49,7 +49,7 @@ public class GameOverPanel : StateUI,IUIWindow {
 
 	IEnumerator GetScore(int score) {
 		int s = 0;
-		// Counts up in steps of 9 and ends on the score: a score of 10 shows 9, then 10.
+		// Counts up in steps of 9 and ends on the score: a score of 10 shows 0, 9, then 10.
 		scorePoints.text = s.ToString();
 		while (s < score) {
 			s = Mathf.Min(s + 9, score);

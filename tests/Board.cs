@@ -21,13 +21,11 @@ static class Board
 		return Host.Click("Play");
 	}
 
-	public static Cell Cell(int x, int y) { return Field.cells.Find(c => c.posX == x && c.posY == y); }
-
 	/// <summary>A die of that value, cloned from the hand's item prefab, lying in cell X,Y.</summary>
 	public static void Put(int x, int y, int cost)
 	{
 		var items = (List<GameObject>)typeof(Hand).GetField("_items", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Hand);
-		Object.Instantiate(items[cost - 1]).transform.SetParent(Cell(x, y).transform, false);
+		Object.Instantiate(items[cost - 1]).transform.SetParent(Host.CellAt(x, y).transform, false);
 		Field.SetCellCost();
 	}
 
@@ -64,6 +62,4 @@ static class Board
 		Deal(1);
 		return Host.Drop(5, 5);
 	}
-
-	public static string Row(int y) { return string.Join(" ", Enumerable.Range(0, 6).Select(x => Cell(x, y).cost == 0 ? "." : Cell(x, y).cost.ToString())); }
 }

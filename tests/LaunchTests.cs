@@ -3,6 +3,16 @@ using Xunit;
 
 public class LaunchTests
 {
+	/// <summary>A launch the day after the bonus of that day was shown.</summary>
+	static string TheDayAfter(int day, int coins = 20)
+	{
+		return Game.Launch(() => {
+			PlayerPrefs.SetString("ToDayDate", Game.DaysAgo(1));
+			PlayerPrefs.SetInt("CurentDayBonus", day);
+			PlayerPrefs.SetInt("Coins", coins);
+		});
+	}
+
 	[Fact]
 	public void FirstLaunchShowsTheDailyBonusAtDayOne()
 	{
@@ -28,10 +38,7 @@ public class LaunchTests
 	[Fact]
 	public void LaunchTheNextDayShowsTheNextDayWithCollectedCoinsBeforeIt()
 	{
-		string screen = Game.Launch(() => {
-			PlayerPrefs.SetString("ToDayDate", Game.DaysAgo(1));
-			PlayerPrefs.SetInt("CurentDayBonus", 3);
-		});
+		string screen = TheDayAfter(3);
 
 		Assert.Equal(4, Core.Instance.PM.currentDayBonus);
 		Assert.Contains("Day 3/LastCoin(Clone)/Text: Day 3", screen);
@@ -42,10 +49,7 @@ public class LaunchTests
 	[Fact]
 	public void TheDayAfterDaySevenIsDayOne()
 	{
-		Game.Launch(() => {
-			PlayerPrefs.SetString("ToDayDate", Game.DaysAgo(1));
-			PlayerPrefs.SetInt("CurentDayBonus", 7);
-		});
+		TheDayAfter(7);
 
 		Assert.Equal(1, Core.Instance.PM.currentDayBonus);
 	}
@@ -66,11 +70,7 @@ public class LaunchTests
 	[Fact]
 	public void CollectAddsFiftyTimesTheDayAndOpensTheMenu()
 	{
-		Game.Launch(() => {
-			PlayerPrefs.SetString("ToDayDate", Game.DaysAgo(1));
-			PlayerPrefs.SetInt("CurentDayBonus", 2);
-			PlayerPrefs.SetInt("Coins", 100);
-		});
+		TheDayAfter(2, 100);
 		string screen = Host.Click("Collect");
 
 		Assert.Contains("== MainMenu ==", screen);
@@ -82,11 +82,7 @@ public class LaunchTests
 	[Fact]
 	public void BonusAddsThreeHundredTimesTheDayAndStartsARoundThatCanBePlayed()
 	{
-		Game.Launch(() => {
-			PlayerPrefs.SetString("ToDayDate", Game.DaysAgo(1));
-			PlayerPrefs.SetInt("CurentDayBonus", 2);
-			PlayerPrefs.SetInt("Coins", 100);
-		});
+		TheDayAfter(2, 100);
 		string screen = Host.Click("Bonus");
 
 		Assert.Contains("== PlayScreen ==", screen);
@@ -95,7 +91,7 @@ public class LaunchTests
 
 		Item first = Board.Hand.handConteiner[0];
 		Host.Drop(0, 0);
-		Assert.Same(first, Board.Cell(0, 0).item);
+		Assert.Same(first, Host.CellAt(0, 0).item);
 		Assert.DoesNotContain(first, Board.Hand.handConteiner);
 		Assert.NotEmpty(Board.Hand.handConteiner);
 	}

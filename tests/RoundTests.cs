@@ -17,8 +17,8 @@ public class RoundTests
 		Item first = Board.Hand.handConteiner[0];
 		Host.Drop(2, 2);
 
-		Assert.Equal(". . 3 5 . .", Board.Row(2));
-		Assert.Same(first, Board.Cell(2, 2).item);
+		Assert.Equal(". . 3 5 . .", Host.Row(2));
+		Assert.Same(first, Host.CellAt(2, 2).item);
 		Assert.DoesNotContain(first, Board.Hand.handConteiner);
 		Assert.NotEmpty(Board.Hand.handConteiner);
 	}
@@ -32,13 +32,13 @@ public class RoundTests
 		Item die = Board.Hand.handConteiner[0];
 
 		Host.Drop(0, 0);
-		Assert.Equal("4 . . . . .", Board.Row(0));
+		Assert.Equal("4 . . . . .", Host.Row(0));
 		Assert.Same(die, Board.Hand.handConteiner.Single());
 		Assert.Same(Board.Hand.transform, die.transform.parent);
 
 		Board.Deal(1, 2);
 		Host.Drop(5, 1);
-		Assert.Equal(". . . . . .", Board.Row(1));
+		Assert.Equal(". . . . . .", Host.Row(1));
 		Assert.Equal(2, Board.Hand.transform.childCount);
 	}
 
@@ -54,8 +54,8 @@ public class RoundTests
 
 		Host.Drop(2, 0);
 
-		Assert.Equal(". . 4 . . .", Board.Row(0));
-		Assert.Equal(". . . . . .", Board.Row(1));
+		Assert.Equal(". . 4 . . .", Host.Row(0));
+		Assert.Equal(". . . . . .", Host.Row(1));
 		// 2 x 3 dice x streak 1, then 3 x 3 dice x streak 2.
 		Assert.Equal(24, Core.Instance.PM.currentPoints);
 		Assert.Equal("24", Board.Panel.currentPoints.text);
@@ -72,7 +72,7 @@ public class RoundTests
 
 		Host.Drop(1, 0);
 
-		Assert.Equal("2 2 . . . .", Board.Row(0));
+		Assert.Equal("2 2 . . . .", Host.Row(0));
 		Assert.Equal(0, Core.Instance.PM.currentPoints);
 	}
 
@@ -89,9 +89,9 @@ public class RoundTests
 
 		Host.Drop(2, 1);
 
-		Assert.Equal(". . . . . .", Board.Row(0));
-		Assert.Equal(". . . . 6 .", Board.Row(1));
-		Assert.Equal(". . . . . .", Board.Row(2));
+		Assert.Equal(". . . . . .", Host.Row(0));
+		Assert.Equal(". . . . 6 .", Host.Row(1));
+		Assert.Equal(". . . . . .", Host.Row(2));
 		// 56 x (streak 1 + 1).
 		Assert.Equal(112, Core.Instance.PM.currentPoints);
 		Assert.NotNull(Object.FindObjectOfType<FXAutoDestroy>());
@@ -108,8 +108,8 @@ public class RoundTests
 		Assert.Contains("hand: 3 5, turned 90", Host.Click("Rotate"));
 		Host.Drop(2, 2);
 
-		Assert.Equal(". . 5 . . .", Board.Row(1));
-		Assert.Equal(". . 3 . . .", Board.Row(2));
+		Assert.Equal(". . 5 . . .", Host.Row(1));
+		Assert.Equal(". . 3 . . .", Host.Row(2));
 	}
 
 	[Fact]

@@ -164,13 +164,19 @@ namespace UnityEngine
 
 		public void SetParent(Transform p) { SetParent(p, true); }
 
-		public void SetParent(Transform p, bool worldPositionStays)
+		/// <summary>Leaves its parent's children, or the scene's roots.</summary>
+		internal void Detach()
 		{
-			Vector3 world = position;
 			if (_parent is null)
 				Engine.roots.Remove(gameObject);
 			else
 				_parent.children.Remove(this);
+		}
+
+		public void SetParent(Transform p, bool worldPositionStays)
+		{
+			Vector3 world = position;
+			Detach();
 			_parent = p;
 			if (p is null) {
 				Engine.roots.Add(gameObject);
