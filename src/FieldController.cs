@@ -322,7 +322,7 @@ public class FieldController : MonoBehaviour {
         foreach (var cell in cells) {
             if (cell.transform.childCount > 0) {
                 cell.item = cell.transform.GetComponentInChildren<Item>();
-                this.field[cell.posX, cell.posY] = cell.cost;
+                this.field[cell.posY, cell.posX] = cell.cost;
             }
         }
     }

@@ -36,6 +36,7 @@ public class GameState : IState
         giftsPanel = (BonusPanel)Core.Instance.UIM.GetWindow(UIWindows.GIFT);
 
         gamePanel.gift.fillAmount = 0;
+        gamePanel.gift_effect.SetActive(false);
         gamePanel.currentPoints.text = "0";
 
 		

@@ -235,7 +235,7 @@ public class Hand : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHand
 		var _count = new System.Random ();
 		if (count == 1) {
 			
-			GameObject inst1 = Instantiate (_items[_count.Next(0, openedItem.Count)]);
+			GameObject inst1 = Instantiate (openedItem[_count.Next(0, openedItem.Count)]);
 			inst1.transform.SetParent (transform,true);
 			inst1.transform.localPosition = Vector2.zero;
 
@@ -243,14 +243,14 @@ public class Hand : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHand
 			handConteiner.Add (inst1.GetComponent<Item> ());
 
 		} else {
-			GameObject inst1 = Instantiate (_items [cost1]);
+			GameObject inst1 = Instantiate (openedItem [cost1]);
 			inst1.transform.SetParent (transform,true);
 			inst1.transform.localPosition = Vector2.zero;
 
 			inst1.transform.localScale = new Vector2 (1f, 1f);
 			handConteiner.Add (inst1.GetComponent<Item> ());
 
-			GameObject inst2 = Instantiate (_items [cost2]);
+			GameObject inst2 = Instantiate (openedItem [cost2]);
 			inst2.transform.SetParent (transform, true);
 			inst2.transform.localPosition = Vector2.zero;
 

@@ -96,13 +96,14 @@ public class URLController : MonoBehaviour {
 
         if (string.IsNullOrEmpty(www.error))
         {
+            Texture2D texture = www.texture;
             // Each row starts its own download. Every finished download assigns the sprite to all
             // rows that share its URL.
             foreach (BunnerData b in listBunnerDatas)
             {
                 if (b.icon_url == _url)
                 {
-                    b.icon_sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0, 0));
+                    b.icon_sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0, 0));
                 }
             }
         }
