@@ -125,8 +125,8 @@ public class FieldController : MonoBehaviour {
                         cell.item.cost += 1;
                         cell.item.diceImage.sprite = Core.Instance.SpritesManager.GetDiceSpriteByCost(cell.cost);
                         cell.item.numberImage.sprite = Core.Instance.SpritesManager.GetNumberSpriteByCost(cell.cost);
-                        GameObject f = Instantiate(Core.Instance.effect_node_explosion, cell.item.transform.position, Quaternion.identity);
-                        GameObject f2 = Instantiate(Core.Instance.effect_add_rotations, cell.item.transform.position, Quaternion.identity);
+                        Instantiate(Core.Instance.effect_node_explosion, cell.item.transform.position, Quaternion.identity);
+                        Instantiate(Core.Instance.effect_add_rotations, cell.item.transform.position, Quaternion.identity);
                     } else {
                         // 7 is the top value: the die is zeroed and explodes, and its zero cost
                         // ends the re-merge below.
@@ -179,32 +179,26 @@ public class FieldController : MonoBehaviour {
     void Reward(int cost, int cellsCount,int times) {
         switch (cost) {
             case 1:
-                    int i = (cost * cellsCount) * times;
-                    OnScoreGrow(i);
+                    OnScoreGrow(cost * cellsCount * times);
                 break;
             case 2:
-                    int j = (cost * cellsCount) * times;
-                    OnScoreGrow(j);
+                    OnScoreGrow(cost * cellsCount * times);
                
                 break;
             case 3:
-                    int z = (cost * cellsCount) * times;
-                    OnScoreGrow(z);
+                    OnScoreGrow(cost * cellsCount * times);
                 
                 break;
             case 4:
-                    int g = (cost * cellsCount) * times;
-                    OnScoreGrow(g);
+                    OnScoreGrow(cost * cellsCount * times);
                 
                 break;
             case 5:
-                    int h = (cost * cellsCount) * times;
-                    OnScoreGrow(h);
+                    OnScoreGrow(cost * cellsCount * times);
                 
                 break;
             case 6:
-                    int r = (cost * cellsCount) * times;
-                    OnScoreGrow(r);
+                    OnScoreGrow(cost * cellsCount * times);
 
                 break;
 
@@ -232,7 +226,7 @@ public class FieldController : MonoBehaviour {
     IEnumerator Kaboom(Cell cell,int times) {
 
 
-        GameObject f = Instantiate(Core.Instance.effect_mardge_explosion, cell.item.transform.position, Quaternion.identity);
+        Instantiate(Core.Instance.effect_mardge_explosion, cell.item.transform.position, Quaternion.identity);
 
         List<Cell> cellsToKaboom = new List<Cell>();
 
