@@ -67,11 +67,11 @@ public class BonusPanel : StateUI, IUIWindow {
 	}
 
 	IEnumerator CounterCoin(int _coin) {
-		int countrer = 0;
+		int counter = 0;
 		// Counts up by 1 roughly every 10ms, and OK only appears once the count finishes.
-		while (countrer < _coin) {
-			countrer++;
-			coins.text = countrer.ToString ();
+		while (counter < _coin) {
+			counter++;
+			coins.text = counter.ToString ();
 			yield return new WaitForSeconds (0.01f);
 		}
 		coins.text = _coin.ToString ();

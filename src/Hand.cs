@@ -17,7 +17,7 @@ public class Hand : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHand
 	public Transform _startParent;
 	private bool isCanSet;
 
-	private ActionController ac_hend_controller;
+	private ActionController ac_hand_controller;
 	[SerializeField] private List<GameObject> _items = new List<GameObject>();
 	public List<Item> handConteiner = new List<Item>();
 	public List<Cell> cells = new List<Cell>();
@@ -40,7 +40,7 @@ public class Hand : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHand
 		openedItem.Add (_items [0]);
 		openedItem.Add (_items [1]);
 		UpdateHand ();
-		ac_hend_controller = GetComponent<ActionController> ();
+		ac_hand_controller = GetComponent<ActionController> ();
 	}
 
 	public void UpdateMaxCost() {
@@ -160,7 +160,7 @@ public class Hand : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHand
 			print(handConteiner[0].isHasParent);
 			// Dice are placed only if both the first and the last item sit over empty cells.
 			// Otherwise every item goes back to the hand slot.
-			isCanSet = (handConteiner [0].isHasParent && handConteiner [handConteiner.Count - 1].isHasParent) ? true : false;
+			isCanSet = handConteiner [0].isHasParent && handConteiner [handConteiner.Count - 1].isHasParent;
 			if (isCanSet) {
 				// Hides the cell's highlight child before the die takes its place.
 				i.parent.GetChild (0).GetComponent<CanvasGroup> ().alpha = 0;
@@ -212,7 +212,7 @@ public class Hand : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHand
 					cells.Clear ();
 					UpdateHand ();
 				}
-			}, (cells.Count > 1) ? false : true);
+			}, cells.Count <= 1);
 
 
 		}
@@ -220,8 +220,8 @@ public class Hand : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHand
 
 	public void RotateHand() {
 		SoundController.GetInstance ().PlaySingle (SoundController.SingleType.FIGURE_PUT);
-		if (!ac_hend_controller.isRotateFlag) {
-			ac_hend_controller.ActiveRotate ();
+		if (!ac_hand_controller.isRotateFlag) {
+			ac_hand_controller.ActiveRotate ();
 			foreach (Item i in handConteiner) {
 				i.act_controller.ActiveRotate ();
 			}
@@ -232,10 +232,10 @@ public class Hand : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHand
 	/// For a single die the index is rolled again here, and the cost1 argument is ignored.
 	/// </summary>
 	void InstItems(int count, int cost1, int cost2) {
-		var _count = new System.Random ();
+		var random = new System.Random ();
 		if (count == 1) {
 			
-			GameObject inst1 = Instantiate (openedItem[_count.Next(0, openedItem.Count)]);
+			GameObject inst1 = Instantiate (openedItem[random.Next(0, openedItem.Count)]);
 			inst1.transform.SetParent (transform,true);
 			inst1.transform.localPosition = Vector2.zero;
 
