@@ -28,7 +28,7 @@ public class DailyReturnBonusPanel : StateUI,IUIWindow {
 	public void Collect() {
 		SoundController.GetInstance ().PlaySingle (SoundController.SingleType.MENU_CLICK);
 		// reward*100/2 equals reward*50 coins, for example 350 on day 7.
-		Core.Instance.PM.coins += (int)(reward* 100/2);
+		Core.Instance.PM.coins += reward* 100/2;
 		PlayerPrefs.SetInt ("Coins", Core.Instance.PM.coins);
 		Core.Instance.SM.Switch (States.MAIN_MENU);
 	}
@@ -51,14 +51,14 @@ public class DailyReturnBonusPanel : StateUI,IUIWindow {
 
 	}
 
-	private void InstantiatePrefab(GameObject prefab, Transform transform) {
+	private void InstantiatePrefab(GameObject prefab, Transform parent) {
 		GameObject go = Instantiate (prefab);
-		go.transform.SetParent(transform,false);
+		go.transform.SetParent(parent,false);
 		go.GetComponent<RectTransform>().localPosition = new Vector3(0,0,0);
 		Transform _text = go.transform.FindChild ("Text");
 		if (_text != null) {
 			// The label uses the name of the slot's transform.
-			_text.GetComponent<Text>().text = transform.transform.name;
+			_text.GetComponent<Text>().text = parent.name;
 		} else {
 			return;
 		}
