@@ -6,13 +6,13 @@ public class LampAnim : MonoBehaviour {
 	public Vector3 end_pos_rotation;
 
 	void Awake () {
-		StartCoroutine (rotationGoToMama ());
+		StartCoroutine (MoveToEndPosition ());
 	}
 	
 	/// <summary>
 	/// Moves toward end_pos_rotation for about one second and then destroys itself.
 	/// </summary>
-	IEnumerator rotationGoToMama() {
+	IEnumerator MoveToEndPosition() {
 		Vector3 StartPosition = transform.position;
 		Vector3 finish_pos = end_pos_rotation;
 		float MaxTimer = 1.0f;
