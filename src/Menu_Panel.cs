@@ -52,9 +52,7 @@ public class Menu_Panel : MonoBehaviour {
 
 	public void ClickToAds(int _id)
 	{
-		string game_url = bunner_url_2;
-
-		Application.OpenURL (game_url);
+		Application.OpenURL (bunner_url_2);
 	}
 		
 

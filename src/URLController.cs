@@ -63,11 +63,10 @@ public class URLController : MonoBehaviour {
 
         if (string.IsNullOrEmpty(www.error))
         {
-            string temp_text = www.text;
             // A valid row has five '^'-separated fields: application id, version, os type, icon
             // URL and game URL. Empty fields are dropped, so a row with one no longer counts five
             // fields and is skipped.
-            string[] rows = temp_text.Split(new string[] { "\n" }, System.StringSplitOptions.RemoveEmptyEntries);
+            string[] rows = www.text.Split(new string[] { "\n" }, System.StringSplitOptions.RemoveEmptyEntries);
             string[] rows_sub;
 
             for (int i = 0; i < rows.Length; ++i)
@@ -127,8 +126,6 @@ public class URLController : MonoBehaviour {
         anti_cache_value += Random.Range(1000000, 8000000).ToString();
         anti_cache_value += Random.Range(10, 8000).ToString();
 
-        string res = url + "?p=" + anti_cache_value;
-
-        return res;
+        return url + "?p=" + anti_cache_value;
     }
 }
